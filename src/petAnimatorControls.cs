@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class petAnimatorControls : MonoBehaviour {
+	public GameObject child;
+
+	
+	// Update is called once per frame
+	void Update () {
+		float i=Time.time;
+		// Triggers fire every frame within a matching whole second; at t=60 all three fire.
+		if((int)i%10==0){
+			child.GetComponent<Animator>().SetTrigger("an");
+		}
+		if((int)i%20==0){
+			child.GetComponent<Animator>().SetTrigger("no");
+		}
+		if((int)i%30==0){
+			child.GetComponent<Animator>().SetTrigger("doi");
+		}
+	}
+}
