@@ -47,6 +47,14 @@ public partial class FarmHost
 	}
 
 	/// <summary>
+	/// The game closes: Unity writes the PlayerPrefs to their file then.
+	/// </summary>
+	public void Close()
+	{
+		PlayerPrefs.Save();
+	}
+
+	/// <summary>
 	/// Carries out one typed command and answers what it has to say.
 	/// </summary>
 	public string Run(string line)
@@ -133,6 +141,7 @@ public partial class FarmHost
 			string answer = host.Run(line);
 			Console.WriteLine("> " + line + (answer.Length > 0 ? "\n" + answer : ""));
 		}
+		host.Close();
 		Console.WriteLine(Application.quitRequested ? "The game quit." : "End of input.");
 	}
 }

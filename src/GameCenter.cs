@@ -27,10 +27,10 @@ public class GameCenter : MonoBehaviour {
     // Use this for initialization
     void Start () {
 		intiditeam = 0;
-		// intiditeam continues from the saved crop count, so crops bought this session get slot
-		// numbers after those already stored.
+		// intiditeam continues from the saved crop count, and intdat from the saved plot count, so
+		// crops and plots made this session get slot numbers after those already stored.
 		intiditeam=keyvtCaytrong = PlayerPrefs.GetInt ("keyvtCaytrong");
-		keyvtDat = PlayerPrefs.GetInt ("keyvtDat");
+		intdat=keyvtDat = PlayerPrefs.GetInt ("keyvtDat");
 		keyvtChuong = PlayerPrefs.GetInt ("keyvtChuong");
 		print (keyvtChuong);
 		y = -7.484f;
@@ -62,6 +62,11 @@ public class GameCenter : MonoBehaviour {
 			int q=i+1;
 			string chuongKey = "vectorChuong" + q;
 			print (chuongKey);
+			// A dug or sold slot is skipped but still counted, so new items take later slots.
+			if (!PlayerPrefs.HasKey (chuongKey)) {
+				vtChuong.Add (Vector2.zero);
+				continue;
+			}
 			vector = PlayerPrefs.GetString (chuongKey);
 			string[] lstCheck = vector.Split (':');
 			xc = float.Parse (lstCheck [0]);
@@ -80,11 +85,18 @@ public class GameCenter : MonoBehaviour {
 			 print ("d");
 			c.GetComponent<timeloadobj> ().TimeNew ();
 			 print ("e");
+			if (c.GetComponent<setSpriter> () != null) {
+				c.GetComponent<setSpriter> ().enabled = true;
+			}
 		}
 		// Each "vectorDat" entry holds "x:y:name:tag". The saved tag brings back whether the plot
 		// was already confirmed as DatTrongCay1.
 		for (int i=0; i<keyvtDat; i++) {
 			strkey = "vectorDat" + (i + 1);
+			if (!PlayerPrefs.HasKey (strkey)) {
+				vtDat.Add (Vector2.zero);
+				continue;
+			}
 			vector = PlayerPrefs.GetString (strkey);
 			string[] lstCheck = vector.Split (':');
 			xd = float.Parse (lstCheck [0]);
@@ -312,7 +324,8 @@ public class GameCenter : MonoBehaviour {
 							if (hit.collider != null && !dialogShop.activeSelf) {
 								// A caytrong harvest pays experience and gold, deletes the save
 								// key and destroys the crop. A caytrong2 harvest pays out but
-								// keeps the object and restarts its timer instead.
+								// keeps the object and restarts its timer instead. An animal is
+								// sold: it pays, its save key is deleted and it is destroyed.
 								if (hit.collider.gameObject.tag == "caytrong" && hit.collider.gameObject.GetComponent<timeloadobj> ().timecount <= 0) {
 									ExpUI.GetComponent<Exp> ().expcount = hit.collider.gameObject.GetComponent<SetExpGold> ().exp;
 									ExpUI.GetComponent<Exp> ().setExpIMG ();
@@ -349,6 +362,7 @@ public class GameCenter : MonoBehaviour {
 									GameObject temp=Instantiate (textpas, hit.collider.gameObject.transform.position, Quaternion.identity) as GameObject;
 									temp.GetComponent<textgoldexp>().txtExp.text=string.Empty+hit.collider.gameObject.GetComponent<SetExpGold> ().exp;
 									temp.GetComponent<textgoldexp>().textGold.text=string.Empty+hit.collider.gameObject.GetComponent<SetExpGold> ().gold;
+									PlayerPrefs.DeleteKey ("vectorChuong" + hit.collider.GetComponent<timeloadobj> ().id);
 									Instantiate (effthu, hit.collider.gameObject.transform.position, Quaternion.identity);
 									Destroy (hit.collider.gameObject);
 								}
@@ -360,6 +374,7 @@ public class GameCenter : MonoBehaviour {
 									GameObject temp=Instantiate (textpas, hit.collider.gameObject.transform.position, Quaternion.identity) as GameObject;
 									temp.GetComponent<textgoldexp>().txtExp.text=string.Empty+hit.collider.gameObject.GetComponent<SetExpGold> ().exp;
 									temp.GetComponent<textgoldexp>().textGold.text=string.Empty+hit.collider.gameObject.GetComponent<SetExpGold> ().gold;
+									PlayerPrefs.DeleteKey ("vectorChuong" + hit.collider.GetComponent<timeloadobj> ().id);
 									Instantiate (effthu, hit.collider.gameObject.transform.position, Quaternion.identity);
 									Destroy (hit.collider.gameObject);
 								}
@@ -371,6 +386,7 @@ public class GameCenter : MonoBehaviour {
 									GameObject temp=Instantiate (textpas, hit.collider.gameObject.transform.position, Quaternion.identity) as GameObject;
 									temp.GetComponent<textgoldexp>().txtExp.text=string.Empty+hit.collider.gameObject.GetComponent<SetExpGold> ().exp;
 									temp.GetComponent<textgoldexp>().textGold.text=string.Empty+hit.collider.gameObject.GetComponent<SetExpGold> ().gold;
+									PlayerPrefs.DeleteKey ("vectorChuong" + hit.collider.GetComponent<timeloadobj> ().id);
 									Instantiate (effthu, hit.collider.gameObject.transform.position, Quaternion.identity);
 									Destroy (hit.collider.gameObject);
 								}
@@ -382,6 +398,7 @@ public class GameCenter : MonoBehaviour {
 									GameObject temp=Instantiate (textpas, hit.collider.gameObject.transform.position, Quaternion.identity) as GameObject;
 									temp.GetComponent<textgoldexp>().txtExp.text=string.Empty+hit.collider.gameObject.GetComponent<SetExpGold> ().exp;
 									temp.GetComponent<textgoldexp>().textGold.text=string.Empty+hit.collider.gameObject.GetComponent<SetExpGold> ().gold;
+									PlayerPrefs.DeleteKey ("vectorChuong" + hit.collider.GetComponent<timeloadobj> ().id);
 									Instantiate (effthu, hit.collider.gameObject.transform.position, Quaternion.identity);
 									Destroy (hit.collider.gameObject);
 								}
