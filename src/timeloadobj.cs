@@ -57,9 +57,11 @@ public class timeloadobj : MonoBehaviour {
 		int minute = now.Minute;
 		int second = now.Second;
 		timesecondN=(day*86400)+(hour*3600)+(minute*60)+second;
-		// timesecondE is the seconds elapsed since SetTime; timeKC is what remains of timePT.
+		// timesecondE is the seconds elapsed since SetTime; timeKC is what remains of timePT, and
+		// the countdown starts again from it.
 		timesecondE=(timesecondN-timesecondL);
 		timeKC=timePT-timesecondE;
+		timecount=timeKC;
 
 	}
 	public void SetTime(){
