@@ -67,7 +67,7 @@ namespace UnityEngine
 	{
 		string state = "";
 		float normalizedTime;
-		public readonly HashSet<string> triggers = new HashSet<string>();
+		readonly HashSet<string> triggers = new HashSet<string>();
 
 		public void Play(string stateName)
 		{

@@ -12,6 +12,19 @@ public class FarmTests
 		return new Vector2(penTile.x - 1 + 0.4f * i, penTile.y + 0.3f);
 	}
 
+	/// <summary>
+	/// A crop on its plot, a tree, a decoration, and a pen with a chicken.
+	/// </summary>
+	static void MakeFarm(FarmHost host)
+	{
+		host.MakePlot(tileA);
+		host.Plant(tileA, 2);
+		host.Buy("TabCay", 0, treeTile);
+		host.Buy("TabTrangTri", 15, decorationTile);
+		host.Buy("TabChuong", 11, penTile);
+		host.Buy("TabVatNuoi", 7, InPen(0));
+	}
+
 	[Fact]
 	public void BuyingPlacesWhatTheGoldAndTheGroundAllow()
 	{
@@ -90,12 +103,7 @@ public class FarmTests
 	public void TheShovelDigsUpWhatIsTapped()
 	{
 		FarmHost host = Start(NewPrefs(gold: 1000));
-		host.MakePlot(tileA);
-		host.Plant(tileA, 2);
-		host.Buy("TabCay", 0, treeTile);
-		host.Buy("TabTrangTri", 15, decorationTile);
-		host.Buy("TabChuong", 11, penTile);
-		host.Buy("TabVatNuoi", 7, InPen(0));
+		MakeFarm(host);
 		host.Press("Shovel");
 		Assert.False(host.start.btshop.activeSelf);
 		host.TapAt(penTile);
@@ -138,12 +146,7 @@ public class FarmTests
 	{
 		string prefs = NewPrefs(gold: 1000);
 		FarmHost host = Start(prefs);
-		host.MakePlot(tileA);
-		host.Plant(tileA, 2);
-		host.Buy("TabCay", 0, treeTile);
-		host.Buy("TabTrangTri", 15, decorationTile);
-		host.Buy("TabChuong", 11, penTile);
-		host.Buy("TabVatNuoi", 7, InPen(0));
+		MakeFarm(host);
 		host = host.Restart(prefs);
 		foreach (var (spot, tag) in new[] { (tileA, "DatTrongCay2"), (Crop(tileA), "caytrong"), (treeTile, "caytrong2"), (decorationTile, "Player"), (penTile, "chuongga"), (InPen(0), "ga") })
 		{
