@@ -22,10 +22,9 @@ public class LibraryTests
 		writer.BeginMessage(RemoteMessage.Invalid);
 		writer.Write("é");
 		writer.EndMessage(frame);
+		Assert.Equal(new byte[] { 0, 6, 0, 0, 0, 2, 0, 0, 0 }, frame.ToArray().Take(9));
 		frame.Position = 5;
-		var reader = new BinaryReader(frame);
-		Assert.Equal(2u, new BinaryReader(new MemoryStream(frame.ToArray(), 5, 4)).ReadUInt32());
-		Assert.Equal("é", reader.ReadCustomString());
+		Assert.Equal("é", new BinaryReader(frame).ReadCustomString());
 		Assert.Equal(frame.Length, frame.Position);
 	}
 
