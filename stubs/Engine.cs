@@ -69,14 +69,14 @@ namespace UnityEngine
 			}
 			foreach (Routine routine in routines.ToList())
 			{
-				routines.Remove(routine);
-				if (Alive(routine.owner.gameObject) && routine.frame <= frame && Time.time + 1e-4 >= routine.time)
+				if (!Alive(routine.owner.gameObject))
 				{
-					Resume(routine);
+					routines.Remove(routine);
 				}
-				else if (Alive(routine.owner.gameObject))
+				else if (routine.frame <= frame && Time.time + 1e-4 >= routine.time)
 				{
-					routines.Add(routine);
+					routines.Remove(routine);
+					Resume(routine);
 				}
 			}
 			Input.Clear();
