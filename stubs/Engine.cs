@@ -203,9 +203,10 @@ namespace UnityEngine
 				Trigger(pair, before.Contains(pair) ? "OnTriggerStay2D" : "OnTriggerEnter2D");
 			}
 			var after = new HashSet<(Collider2D, Collider2D)>(now);
+			var live = new HashSet<Collider2D>(Colliders());
 			foreach (var pair in contacts.Where(p => !after.Contains(p)))
 			{
-				if (Colliders().Contains(pair.Item1) && Colliders().Contains(pair.Item2))
+				if (live.Contains(pair.Item1) && live.Contains(pair.Item2))
 				{
 					Trigger(pair, "OnTriggerExit2D");
 				}
