@@ -167,9 +167,9 @@ public class GameCenter : MonoBehaviour {
 				}
 			}
 			for (int i = 0; i < Input.touchCount; i++) {
-				Vector2 pos = Camera.main.WorldToScreenPoint (Input.GetTouch (0).position);
-				if (Input.GetTouch (0).phase == TouchPhase.Ended) {
-					pos = Camera.main.ScreenToWorldPoint (Input.GetTouch (0).position);
+				Vector2 pos = Camera.main.WorldToScreenPoint (Input.GetTouch (i).position);
+				if (Input.GetTouch (i).phase == TouchPhase.Ended) {
+					pos = Camera.main.ScreenToWorldPoint (Input.GetTouch (i).position);
 					RaycastHit2D hit = Physics2D.Raycast (pos, Vector2.zero);
 					// In shovel mode a tap removes the hit object and deletes its save key. Crops
 					// use "vectorCaytrong", plots use "vectorDat" plus the object name, and
@@ -436,8 +436,8 @@ public class GameCenter : MonoBehaviour {
 						}
 					}
 				}
-				if (Input.GetTouch (0).phase == TouchPhase.Began) {
-					pos = Camera.main.ScreenToWorldPoint (Input.GetTouch (0).position);
+				if (Input.GetTouch (i).phase == TouchPhase.Began) {
+					pos = Camera.main.ScreenToWorldPoint (Input.GetTouch (i).position);
 					RaycastHit2D hit = Physics2D.Raycast (pos, Vector2.zero);
 					RaycastHit2D hit3 = Physics2D.Raycast (pos, Vector2.zero);
 					RaycastHit2D hitL = Physics2D.Raycast (pos, Vector2.zero);
@@ -513,12 +513,12 @@ public class GameCenter : MonoBehaviour {
 					if (DialogShop.checkshop) {
 						// The price is checked against gold only when the preview is created.
 						// Moving the preview later does not check it again.
-						if (hit2.collider != null && hit2.collider.tag == "dat" && hit3.collider.tag == "dat" && hitL.collider.tag == "dat" && edgeT.collider.tag == "dat" && edgeR.collider.tag == "dat" && edgeL.collider.tag == "dat" && edgeTR.collider.tag == "dat" && hit.collider.tag == "dat" && edgeTL.collider.tag == "dat" && demtouch == 0&&DialogShop.id!=2&&DialogShop.goldm<=goldE) {
+						if (hit2.collider != null && hit2.collider.tag == "dat" && hit3.collider != null && hit3.collider.tag == "dat" && hitL.collider != null && hitL.collider.tag == "dat" && edgeT.collider != null && edgeT.collider.tag == "dat" && edgeR.collider != null && edgeR.collider.tag == "dat" && edgeL.collider != null && edgeL.collider.tag == "dat" && edgeTR.collider != null && edgeTR.collider.tag == "dat" && hit.collider != null && hit.collider.tag == "dat" && edgeTL.collider != null && edgeTL.collider.tag == "dat" && demtouch == 0&&DialogShop.id!=2&&DialogShop.goldm<=goldE) {
 							obj = Instantiate (chuongbo[DialogShop.idi], hit2.collider.gameObject.transform.position, Quaternion.identity) as GameObject;
 							demtouch++;
 							obj.GetComponent<SpriteRenderer> ().color = new Color32 (141, 141, 141, 255);
 						}
-						if (hit2.collider != null && hit2.collider.tag == "dat" && hit3.collider.tag == "dat" && hitL.collider.tag == "dat" && edgeT.collider.tag == "dat" && edgeR.collider.tag == "dat" && edgeL.collider.tag == "dat" && edgeTR.collider.tag == "dat" && hit.collider.tag == "dat" && edgeTL.collider.tag == "dat" && demtouch == 1&&DialogShop.id!=2) {
+						if (hit2.collider != null && hit2.collider.tag == "dat" && hit3.collider != null && hit3.collider.tag == "dat" && hitL.collider != null && hitL.collider.tag == "dat" && edgeT.collider != null && edgeT.collider.tag == "dat" && edgeR.collider != null && edgeR.collider.tag == "dat" && edgeL.collider != null && edgeL.collider.tag == "dat" && edgeTR.collider != null && edgeTR.collider.tag == "dat" && hit.collider != null && hit.collider.tag == "dat" && edgeTL.collider != null && edgeTL.collider.tag == "dat" && demtouch == 1&&DialogShop.id!=2) {
 							obj.transform.position = hit2.collider.gameObject.transform.position;
 						}
 						// Shop id 2 items are animals. They are placed straight away, with no

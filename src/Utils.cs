@@ -18,8 +18,12 @@ public static class Utils
 		{
 			int numToRead = Math.Min(buffer.Length, numBytes);
 			// Read can return fewer bytes than requested, so the loop runs until numBytes have
-			// been copied.
+			// been copied. Zero means the source has ended first.
 			int numRead = src.Read(buffer, 0, numToRead);
+			if (numRead == 0)
+			{
+				throw new EndOfStreamException();
+			}
 			dst.Write(buffer, 0, numRead);
 			numBytes -= numRead;
 		}

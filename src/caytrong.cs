@@ -12,6 +12,8 @@ public class caytrong : MonoBehaviour {
 	/// Returns the remembered plot to free: collider on, tag DatTrongCay1, check false.
 	/// </summary>
 	void OnDestroy(){
+		if(obj==null)
+			return;
 		obj.gameObject.GetComponent<Collider2D>().enabled=true;
 		obj.tag="DatTrongCay1";
 		obj.GetComponent<datsettag>().check=false;

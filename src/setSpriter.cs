@@ -34,6 +34,8 @@ public class setSpriter : MonoBehaviour {
 		}
 	}
 	void OnDestroy(){
+		if(obj==null)
+			return;
 		obj.tag="DatTrongCay1";
 		obj.GetComponent<datsettag>().check=false;
 	}

@@ -21,10 +21,14 @@ public class tagtran : MonoBehaviour {
 		}
 	}
 	void OnDestroy(){
+		if(obj==null)
+			return;
 		obj.tag="dat";
 		obj.GetComponent<Collider2D>().enabled=true;
 	}
 	void OnDisable(){
+		if(obj==null)
+			return;
 		obj.tag="dat";
 		GetComponent<Collider2D>().enabled=true;
 	}

@@ -60,6 +60,12 @@ public class timeloadobj : MonoBehaviour {
 		// timesecondE is the seconds elapsed since SetTime; timeKC is what remains of timePT, and
 		// the countdown starts again from it.
 		timesecondE=(timesecondN-timesecondL);
+		// A month change since SetTime makes the difference negative; the days of the month before
+		// are added back.
+		if(timesecondE<0){
+			System.DateTime before = now.AddMonths(-1);
+			timesecondE+=System.DateTime.DaysInMonth(before.Year,before.Month)*86400;
+		}
 		timeKC=timePT-timesecondE;
 		timecount=timeKC;
 

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -53,6 +54,12 @@ public class FarmTests
 		host.Buy("TabTrangTri", 15, decorationTile);
 		Assert.NotNull(At(decorationTile, "Player"));
 		Assert.Equal(1000 - 10 - 65 - 85, PlayerPrefs.GetInt("gold"));
+
+		// Item 34 probes a whole step right of the touch; tapped left of a tile's middle, that probe finds no ground.
+		PlayerPrefs.SetInt("idlevel", 4);
+		string log = Log(() => host.Buy("TabTrangTri", 34, new Vector2(Tile(21, 9).x - 0.27f, Tile(21, 9).y)));
+		Assert.DoesNotContain("Exception", log);
+		Assert.Empty(Tagged("chuong"));
 	}
 
 	[Fact]
@@ -155,6 +162,12 @@ public class FarmTests
 		float left = At(Crop(tileA), "caytrong").GetComponent<timeloadobj>().timecount;
 		Assert.InRange(left, 40, 60);
 		Assert.Equal(1, At(penTile, "chuongga").GetComponent<setintChuong>().checkInt);
+
+		// Timestamps hold the day of the month: one saved last month, an hour later in the day, is a month old.
+		DateTime saved = DateTime.UtcNow.AddMonths(-1).AddHours(1);
+		PlayerPrefs.SetString("keytime11", saved.Day + ":" + saved.Hour + ":" + saved.Minute + ":" + saved.Second);
+		host = host.Restart(prefs);
+		Assert.True(At(Crop(tileA), "caytrong").GetComponent<timeloadobj>().timecount <= 0);
 	}
 
 	[Fact]

@@ -26,6 +26,7 @@ public class LibraryTests
 		frame.Position = 5;
 		Assert.Equal("é", new BinaryReader(frame).ReadCustomString());
 		Assert.Equal(frame.Length, frame.Position);
+		Assert.Throws<EndOfStreamException>(() => Utils.CopyToStream(new MemoryStream(new byte[3]), frame, new byte[8], 5));
 	}
 
 	[Fact]

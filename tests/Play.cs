@@ -94,4 +94,23 @@ static class Play
 	{
 		return new Vector2(tile.x, tile.y + 0.129f);
 	}
+
+	/// <summary>
+	/// What the game logs while the action runs: its prints and the exceptions that the engine catches.
+	/// </summary>
+	public static string Log(Action action)
+	{
+		TextWriter before = Console.Error;
+		var log = new StringWriter();
+		Console.SetError(log);
+		try
+		{
+			action();
+		}
+		finally
+		{
+			Console.SetError(before);
+		}
+		return log.ToString();
+	}
 }
