@@ -438,36 +438,36 @@ public class GameCenter : MonoBehaviour {
 				}
 				if (Input.GetTouch (i).phase == TouchPhase.Began) {
 					pos = Camera.main.ScreenToWorldPoint (Input.GetTouch (i).position);
-					RaycastHit2D hit = Physics2D.Raycast (pos, Vector2.zero);
-					RaycastHit2D hit3 = Physics2D.Raycast (pos, Vector2.zero);
-					RaycastHit2D hitL = Physics2D.Raycast (pos, Vector2.zero);
-					RaycastHit2D edgeR = Physics2D.Raycast (pos, Vector2.zero);
-					RaycastHit2D edgeT = Physics2D.Raycast (pos, Vector2.zero);
-					RaycastHit2D edgeL = Physics2D.Raycast (pos, Vector2.zero);
-					RaycastHit2D edgeTR = Physics2D.Raycast (pos, Vector2.zero);
-					RaycastHit2D edgeTL = Physics2D.Raycast (pos, Vector2.zero);
+					RaycastHit2D hitDownRight = Physics2D.Raycast (pos, Vector2.zero);
+					RaycastHit2D hitLeft = Physics2D.Raycast (pos, Vector2.zero);
+					RaycastHit2D hitRight = Physics2D.Raycast (pos, Vector2.zero);
+					RaycastHit2D hitUp = Physics2D.Raycast (pos, Vector2.zero);
+					RaycastHit2D hitDown = Physics2D.Raycast (pos, Vector2.zero);
+					RaycastHit2D hitUpLeft = Physics2D.Raycast (pos, Vector2.zero);
+					RaycastHit2D hitUpRight = Physics2D.Raycast (pos, Vector2.zero);
+					RaycastHit2D hitDownLeft = Physics2D.Raycast (pos, Vector2.zero);
 					// Each of the nine rays must land on ground before a purchase can be placed.
 					// For shop ids 1 and 2 all nine probe the touch point itself, so one free tile
 					// is enough.
 					if (DialogShop.id == 1) {
-						hit3 = Physics2D.Raycast (pos, Vector2.zero);
-						 hitL = Physics2D.Raycast (pos, Vector2.zero);
-						 edgeR = Physics2D.Raycast (pos, Vector2.zero);
-						 edgeT = Physics2D.Raycast (pos, Vector2.zero);
-						 edgeL = Physics2D.Raycast (pos, Vector2.zero);
-						 edgeTR = Physics2D.Raycast (pos, Vector2.zero);
-						 edgeTL = Physics2D.Raycast (pos, Vector2.zero);
-						 hit = Physics2D.Raycast (pos, Vector2.zero);
+						hitLeft = Physics2D.Raycast (pos, Vector2.zero);
+						 hitRight = Physics2D.Raycast (pos, Vector2.zero);
+						 hitUp = Physics2D.Raycast (pos, Vector2.zero);
+						 hitDown = Physics2D.Raycast (pos, Vector2.zero);
+						 hitUpLeft = Physics2D.Raycast (pos, Vector2.zero);
+						 hitUpRight = Physics2D.Raycast (pos, Vector2.zero);
+						 hitDownLeft = Physics2D.Raycast (pos, Vector2.zero);
+						 hitDownRight = Physics2D.Raycast (pos, Vector2.zero);
 					}
 					if (DialogShop.id == 2) {
-						 hit3 = Physics2D.Raycast (pos, Vector2.zero);
-						 hitL = Physics2D.Raycast (pos, Vector2.zero);
-						 edgeR = Physics2D.Raycast (pos, Vector2.zero);
-						 edgeT = Physics2D.Raycast (pos, Vector2.zero);
-						 edgeL = Physics2D.Raycast (pos, Vector2.zero);
-						 edgeTR = Physics2D.Raycast (pos, Vector2.zero);
-						 edgeTL = Physics2D.Raycast (pos, Vector2.zero);
-						 hit = Physics2D.Raycast (pos, Vector2.zero);
+						 hitLeft = Physics2D.Raycast (pos, Vector2.zero);
+						 hitRight = Physics2D.Raycast (pos, Vector2.zero);
+						 hitUp = Physics2D.Raycast (pos, Vector2.zero);
+						 hitDown = Physics2D.Raycast (pos, Vector2.zero);
+						 hitUpLeft = Physics2D.Raycast (pos, Vector2.zero);
+						 hitUpRight = Physics2D.Raycast (pos, Vector2.zero);
+						 hitDownLeft = Physics2D.Raycast (pos, Vector2.zero);
+						 hitDownRight = Physics2D.Raycast (pos, Vector2.zero);
 					}
 					// For shop id 3 the rays probe the touch point and its eight surrounding
 					// tiles. Full steps are ±1.266 left/right and ±0.754 up/down, and diagonals
@@ -475,58 +475,58 @@ public class GameCenter : MonoBehaviour {
 					if (DialogShop.id == 3) {
 						x1 = 1.266f;
 						y1 = 0.754f;
-						 hit3 = Physics2D.Raycast (new Vector2 (pos.x - x1, pos.y), Vector2.zero);
-						 hitL = Physics2D.Raycast (new Vector2 (pos.x + x1, pos.y), Vector2.zero);
-						 edgeR = Physics2D.Raycast (new Vector2 (pos.x, pos.y + y1), Vector2.zero);
-						 edgeT = Physics2D.Raycast (new Vector2 (pos.x, pos.y - y1), Vector2.zero);
-						 edgeL = Physics2D.Raycast (new Vector2 (pos.x - 0.638f, pos.y + 0.377f), Vector2.zero);
-						 edgeTR = Physics2D.Raycast (new Vector2 (pos.x + 0.638f, pos.y + 0.377f), Vector2.zero);
-						 edgeTL = Physics2D.Raycast (new Vector2 (pos.x - 0.638f, pos.y - 0.377f), Vector2.zero);
-						 hit = Physics2D.Raycast (new Vector2 (pos.x + 0.638f, pos.y - 0.377f), Vector2.zero);
+						 hitLeft = Physics2D.Raycast (new Vector2 (pos.x - x1, pos.y), Vector2.zero);
+						 hitRight = Physics2D.Raycast (new Vector2 (pos.x + x1, pos.y), Vector2.zero);
+						 hitUp = Physics2D.Raycast (new Vector2 (pos.x, pos.y + y1), Vector2.zero);
+						 hitDown = Physics2D.Raycast (new Vector2 (pos.x, pos.y - y1), Vector2.zero);
+						 hitUpLeft = Physics2D.Raycast (new Vector2 (pos.x - 0.638f, pos.y + 0.377f), Vector2.zero);
+						 hitUpRight = Physics2D.Raycast (new Vector2 (pos.x + 0.638f, pos.y + 0.377f), Vector2.zero);
+						 hitDownLeft = Physics2D.Raycast (new Vector2 (pos.x - 0.638f, pos.y - 0.377f), Vector2.zero);
+						 hitDownRight = Physics2D.Raycast (new Vector2 (pos.x + 0.638f, pos.y - 0.377f), Vector2.zero);
 					}
 					// For shop id 4, items 22, 30, 32, 33 and 34 probe only the listed offset
 					// points. The rays not reassigned still probe the touch point.
 					if (DialogShop.id == 4) {
 						if (DialogShop.idi != 30 && DialogShop.idi != 32&&DialogShop.idi!=33&&DialogShop.idi!=34&&DialogShop.idi!=22) {
-							hit3 = Physics2D.Raycast (pos, Vector2.zero);
-							 hitL = Physics2D.Raycast (pos, Vector2.zero);
-							 edgeR = Physics2D.Raycast (pos, Vector2.zero);
-							 edgeT = Physics2D.Raycast (pos, Vector2.zero);
-							 edgeL = Physics2D.Raycast (pos, Vector2.zero);
-							 edgeTR = Physics2D.Raycast (pos, Vector2.zero);
-							 edgeTL = Physics2D.Raycast (pos, Vector2.zero);
-							 hit = Physics2D.Raycast (pos, Vector2.zero);
+							hitLeft = Physics2D.Raycast (pos, Vector2.zero);
+							 hitRight = Physics2D.Raycast (pos, Vector2.zero);
+							 hitUp = Physics2D.Raycast (pos, Vector2.zero);
+							 hitDown = Physics2D.Raycast (pos, Vector2.zero);
+							 hitUpLeft = Physics2D.Raycast (pos, Vector2.zero);
+							 hitUpRight = Physics2D.Raycast (pos, Vector2.zero);
+							 hitDownLeft = Physics2D.Raycast (pos, Vector2.zero);
+							 hitDownRight = Physics2D.Raycast (pos, Vector2.zero);
 						}
 						if (DialogShop.idi == 22||DialogShop.idi ==30||DialogShop.idi==32) {
-							 hit = Physics2D.Raycast (new Vector2 (pos.x + 0.638f, pos.y - 0.377f), Vector2.zero);
+							 hitDownRight = Physics2D.Raycast (new Vector2 (pos.x + 0.638f, pos.y - 0.377f), Vector2.zero);
 						}
 						if (DialogShop.idi == 33) {
-							 edgeTR = Physics2D.Raycast (new Vector2 (pos.x + 0.638f, pos.y + 0.337f), Vector2.zero);
+							 hitUpRight = Physics2D.Raycast (new Vector2 (pos.x + 0.638f, pos.y + 0.337f), Vector2.zero);
 						}
 						if (DialogShop.idi == 34) {
-							 hitL = Physics2D.Raycast (new Vector2 (pos.x + 1.226f,pos.y), Vector2.zero);
-							 edgeTR = Physics2D.Raycast (new Vector2 (pos.x + 0.638f, pos.y + 0.377f), Vector2.zero);
-							 hit = Physics2D.Raycast (new Vector2 (pos.x + 0.638f, pos.y - 0.377f), Vector2.zero);
+							 hitRight = Physics2D.Raycast (new Vector2 (pos.x + 1.226f,pos.y), Vector2.zero);
+							 hitUpRight = Physics2D.Raycast (new Vector2 (pos.x + 0.638f, pos.y + 0.377f), Vector2.zero);
+							 hitDownRight = Physics2D.Raycast (new Vector2 (pos.x + 0.638f, pos.y - 0.377f), Vector2.zero);
 						}
 					}
-					RaycastHit2D hit2 = Physics2D.Raycast (pos, Vector2.zero);
+					RaycastHit2D hitTouch = Physics2D.Raycast (pos, Vector2.zero);
 					if (DialogShop.checkshop) {
 						// The price is checked against gold only when the preview is created.
 						// Moving the preview later does not check it again.
-						if (hit2.collider != null && hit2.collider.tag == "dat" && hit3.collider != null && hit3.collider.tag == "dat" && hitL.collider != null && hitL.collider.tag == "dat" && edgeT.collider != null && edgeT.collider.tag == "dat" && edgeR.collider != null && edgeR.collider.tag == "dat" && edgeL.collider != null && edgeL.collider.tag == "dat" && edgeTR.collider != null && edgeTR.collider.tag == "dat" && hit.collider != null && hit.collider.tag == "dat" && edgeTL.collider != null && edgeTL.collider.tag == "dat" && demtouch == 0&&DialogShop.id!=2&&DialogShop.goldm<=goldE) {
-							obj = Instantiate (chuongbo[DialogShop.idi], hit2.collider.gameObject.transform.position, Quaternion.identity) as GameObject;
+						if (hitTouch.collider != null && hitTouch.collider.tag == "dat" && hitLeft.collider != null && hitLeft.collider.tag == "dat" && hitRight.collider != null && hitRight.collider.tag == "dat" && hitDown.collider != null && hitDown.collider.tag == "dat" && hitUp.collider != null && hitUp.collider.tag == "dat" && hitUpLeft.collider != null && hitUpLeft.collider.tag == "dat" && hitUpRight.collider != null && hitUpRight.collider.tag == "dat" && hitDownRight.collider != null && hitDownRight.collider.tag == "dat" && hitDownLeft.collider != null && hitDownLeft.collider.tag == "dat" && demtouch == 0&&DialogShop.id!=2&&DialogShop.goldm<=goldE) {
+							obj = Instantiate (chuongbo[DialogShop.idi], hitTouch.collider.gameObject.transform.position, Quaternion.identity) as GameObject;
 							demtouch++;
 							obj.GetComponent<SpriteRenderer> ().color = new Color32 (141, 141, 141, 255);
 						}
-						if (hit2.collider != null && hit2.collider.tag == "dat" && hit3.collider != null && hit3.collider.tag == "dat" && hitL.collider != null && hitL.collider.tag == "dat" && edgeT.collider != null && edgeT.collider.tag == "dat" && edgeR.collider != null && edgeR.collider.tag == "dat" && edgeL.collider != null && edgeL.collider.tag == "dat" && edgeTR.collider != null && edgeTR.collider.tag == "dat" && hit.collider != null && hit.collider.tag == "dat" && edgeTL.collider != null && edgeTL.collider.tag == "dat" && demtouch == 1&&DialogShop.id!=2) {
-							obj.transform.position = hit2.collider.gameObject.transform.position;
+						if (hitTouch.collider != null && hitTouch.collider.tag == "dat" && hitLeft.collider != null && hitLeft.collider.tag == "dat" && hitRight.collider != null && hitRight.collider.tag == "dat" && hitDown.collider != null && hitDown.collider.tag == "dat" && hitUp.collider != null && hitUp.collider.tag == "dat" && hitUpLeft.collider != null && hitUpLeft.collider.tag == "dat" && hitUpRight.collider != null && hitUpRight.collider.tag == "dat" && hitDownRight.collider != null && hitDownRight.collider.tag == "dat" && hitDownLeft.collider != null && hitDownLeft.collider.tag == "dat" && demtouch == 1&&DialogShop.id!=2) {
+							obj.transform.position = hitTouch.collider.gameObject.transform.position;
 						}
 						// Shop id 2 items are animals. They are placed straight away, with no
 						// preview, inside a pen of the matching kind: idi 7 in chuongga, 8 in
 						// chuongheo, 9 in chuongbo, 10 in chuongcuu. The pen must report checkInt
 						// below 5.
-						if (hit2.collider != null && demtouch == 0 && DialogShop.id == 2&&DialogShop.goldm<=goldE) {
-							if (hit2.collider.tag == "chuongga" && DialogShop.idi == 7&&hit2.collider.gameObject.GetComponent<setintChuong>().checkInt<5) {
+						if (hitTouch.collider != null && demtouch == 0 && DialogShop.id == 2&&DialogShop.goldm<=goldE) {
+							if (hitTouch.collider.tag == "chuongga" && DialogShop.idi == 7&&hitTouch.collider.gameObject.GetComponent<setintChuong>().checkInt<5) {
 								obj = Instantiate (chuongbo[DialogShop.idi], pos, Quaternion.identity) as GameObject;
 								Chuong.Add (obj);
 								vtChuong.Add (new Vector2 (obj.transform.position.x, obj.transform.position.y));
@@ -548,7 +548,7 @@ public class GameCenter : MonoBehaviour {
 								PlayerPrefs.SetInt("gold",goldE);
 								PlayerPrefs.Save();
 							}
-							if (hit2.collider.tag=="chuongheo"&&DialogShop.idi == 8&&hit2.collider.gameObject.GetComponent<setintChuong>().checkInt<5) {
+							if (hitTouch.collider.tag=="chuongheo"&&DialogShop.idi == 8&&hitTouch.collider.gameObject.GetComponent<setintChuong>().checkInt<5) {
 								obj = Instantiate (chuongbo[DialogShop.idi], pos, Quaternion.identity) as GameObject;
 								Chuong.Add (obj);
 								vtChuong.Add (new Vector2 (obj.transform.position.x, obj.transform.position.y));
@@ -565,7 +565,7 @@ public class GameCenter : MonoBehaviour {
 								PlayerPrefs.SetInt("gold",goldE);
 								PlayerPrefs.Save();
 							}
-							if (hit2.collider.tag=="chuongbo"&&DialogShop.idi == 9&&hit2.collider.gameObject.GetComponent<setintChuong>().checkInt<5) {
+							if (hitTouch.collider.tag=="chuongbo"&&DialogShop.idi == 9&&hitTouch.collider.gameObject.GetComponent<setintChuong>().checkInt<5) {
 								obj = Instantiate (chuongbo[DialogShop.idi], pos, Quaternion.identity) as GameObject;
 								Chuong.Add (obj);
 								vtChuong.Add (new Vector2 (obj.transform.position.x, obj.transform.position.y));
@@ -582,7 +582,7 @@ public class GameCenter : MonoBehaviour {
 								PlayerPrefs.SetInt("gold",goldE);
 								PlayerPrefs.Save();
 							}
-							if (hit2.collider.tag=="chuongcuu"&&DialogShop.idi == 10&&hit2.collider.gameObject.GetComponent<setintChuong>().checkInt<5) {
+							if (hitTouch.collider.tag=="chuongcuu"&&DialogShop.idi == 10&&hitTouch.collider.gameObject.GetComponent<setintChuong>().checkInt<5) {
 								obj = Instantiate (chuongbo[DialogShop.idi], pos, Quaternion.identity) as GameObject;
 								Chuong.Add (obj);
 								vtChuong.Add (new Vector2 (obj.transform.position.x, obj.transform.position.y));
@@ -603,7 +603,7 @@ public class GameCenter : MonoBehaviour {
 						// Tapping the preview, whose tag is chuong, confirms it. idi 11 to 14
 						// become the four pen tags, idi 15 and above become Player, and idi 6 and
 						// below become caytrong2. Any other idi keeps its prefab tag.
-						if (hit2.collider!=null && hit2.collider.tag == "chuong" && demtouch == 1&&DialogShop.id!=2) {
+						if (hitTouch.collider!=null && hitTouch.collider.tag == "chuong" && demtouch == 1&&DialogShop.id!=2) {
 							obj.GetComponent<SpriteRenderer> ().color = new Color32 (255, 255, 255, 255);
 							demtouch = 0;
 							if (DialogShop.idi == 11) {//ga
