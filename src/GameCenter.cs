@@ -51,7 +51,7 @@ public class GameCenter : MonoBehaviour {
 				vt=new Vector2(-12.577f,y);
 				for (int j=0; j<19; j++) {
 					vt=new Vector2(vt.x+1.266f,vt.y);
-					GameObject tile=Instantiate (dat, vt, Quaternion.identity) as GameObject;
+					Instantiate (dat, vt, Quaternion.identity);
 				}
 			}
 		}
@@ -59,8 +59,7 @@ public class GameCenter : MonoBehaviour {
 		// Saved entries are 1-based ("vectorChuong1" up to "vectorChuong" + keyvtChuong). Each
 		// holds "x:y:prefabIndex:tag", and prefabIndex picks the entry in chuongbo.
 		for (int i=0; i<keyvtChuong; i++) {
-			int q=i+1;
-			string chuongKey = "vectorChuong" + q;
+			string chuongKey = "vectorChuong" + (i+1);
 			print (chuongKey);
 			// A dug or sold slot is skipped but still counted, so new items take later slots.
 			if (!PlayerPrefs.HasKey (chuongKey)) {
@@ -72,7 +71,7 @@ public class GameCenter : MonoBehaviour {
 			xc = float.Parse (lstCheck [0]);
 			yc = float.Parse (lstCheck [1]);
 			id = int.Parse (lstCheck [2]);
-			GameObject c = Instantiate (chuongbo[id], new Vector2 (xc, yc), Quaternion.identity) as GameObject;
+			GameObject c = Instantiate (chuongbo[id], new Vector2 (xc, yc), Quaternion.identity);
 			vtChuong.Add (new Vector2 (xc, yc));
 			print ("a");
 			c.tag = lstCheck [3];
@@ -101,7 +100,7 @@ public class GameCenter : MonoBehaviour {
 			string[] lstCheck = vector.Split (':');
 			xd = float.Parse (lstCheck [0]);
 			yd = float.Parse (lstCheck [1]);
-			GameObject c = Instantiate (dattrong, new Vector2 (xd, yd), Quaternion.identity) as GameObject;
+			GameObject c = Instantiate (dattrong, new Vector2 (xd, yd), Quaternion.identity);
 			c.name = lstCheck [2];
 			c.tag = lstCheck [3];
 			DatTrong.Add (c);
@@ -118,7 +117,7 @@ public class GameCenter : MonoBehaviour {
 				xct = float.Parse (lstCheck [0]);
 				yct = float.Parse (lstCheck [1]);
 				id = int.Parse (lstCheck [2]);
-				GameObject c = Instantiate (caytrong [id], new Vector2 (xct, yct), Quaternion.identity) as GameObject;
+				GameObject c = Instantiate (caytrong [id], new Vector2 (xct, yct), Quaternion.identity);
 				c.GetComponent<timeloadobj> ().id = i + 1;
 				c.name = string.Empty + (i + 1);
 				c.GetComponent<timeloadobj> ().TimeNew ();
@@ -167,7 +166,7 @@ public class GameCenter : MonoBehaviour {
 				}
 			}
 			for (int i = 0; i < Input.touchCount; i++) {
-				Vector2 pos = Camera.main.WorldToScreenPoint (Input.GetTouch (i).position);
+				Vector2 pos;
 				if (Input.GetTouch (i).phase == TouchPhase.Ended) {
 					pos = Camera.main.ScreenToWorldPoint (Input.GetTouch (i).position);
 					RaycastHit2D hit = Physics2D.Raycast (pos, Vector2.zero);
@@ -282,7 +281,7 @@ public class GameCenter : MonoBehaviour {
 							// that preview, and no new one is made until it is confirmed or
 							// discarded.
 							if (hit.collider != null && hit.collider.tag == "dat" && demtouch == 0 &&!dialogShop.activeSelf) {
-								obj = Instantiate (dattrong, hit.collider.transform.position, Quaternion.identity) as GameObject;
+								obj = Instantiate (dattrong, hit.collider.transform.position, Quaternion.identity);
 								demtouch++;
 								clone++;
 								obj.GetComponent<SpriteRenderer> ().color = new Color32 (141, 141, 141, 255);
@@ -297,7 +296,7 @@ public class GameCenter : MonoBehaviour {
 								btshop.SetActive (false);
 								btxeng.SetActive (false);
 								if (demtouch == 1) {
-									Destroy (obj.gameObject);
+									Destroy (obj);
 									demtouch = 0;
 								}
 								dialogShop.GetComponent<Animator> ().Play ("showShop1");
@@ -331,7 +330,7 @@ public class GameCenter : MonoBehaviour {
 									ExpUI.GetComponent<Exp> ().setExpIMG ();
 									ExpUI.GetComponent<Exp> ().gold2 = hit.collider.gameObject.GetComponent<SetExpGold> ().gold;
 									ExpUI.GetComponent<Exp> ().setGold ();
-									GameObject temp=Instantiate (textpas, hit.collider.gameObject.transform.position, Quaternion.identity) as GameObject;
+									GameObject temp=Instantiate (textpas, hit.collider.gameObject.transform.position, Quaternion.identity);
 									temp.GetComponent<textgoldexp>().txtExp.text=string.Empty+hit.collider.gameObject.GetComponent<SetExpGold> ().exp;
 									temp.GetComponent<textgoldexp>().textGold.text=string.Empty+hit.collider.gameObject.GetComponent<SetExpGold> ().gold;
 									PlayerPrefs.DeleteKey ("vectorCaytrong" + hit.collider.GetComponent<timeloadobj> ().id);
@@ -343,7 +342,7 @@ public class GameCenter : MonoBehaviour {
 									ExpUI.GetComponent<Exp> ().setExpIMG ();
 									ExpUI.GetComponent<Exp> ().gold2 = hit.collider.gameObject.GetComponent<SetExpGold> ().gold;
 									ExpUI.GetComponent<Exp> ().setGold ();
-									GameObject temp=Instantiate (textpas, hit.collider.gameObject.transform.position, Quaternion.identity) as GameObject;
+									GameObject temp=Instantiate (textpas, hit.collider.gameObject.transform.position, Quaternion.identity);
 									temp.GetComponent<textgoldexp>().txtExp.text=string.Empty+hit.collider.gameObject.GetComponent<SetExpGold> ().exp;
 									temp.GetComponent<textgoldexp>().textGold.text=string.Empty+hit.collider.gameObject.GetComponent<SetExpGold> ().gold;
 									hit.collider.GetComponent<timeloadobj> ().SetTime ();
@@ -359,7 +358,7 @@ public class GameCenter : MonoBehaviour {
 									ExpUI.GetComponent<Exp> ().setExpIMG ();
 									ExpUI.GetComponent<Exp> ().gold2 = hit.collider.gameObject.GetComponent<SetExpGold> ().gold;
 									ExpUI.GetComponent<Exp> ().setGold ();
-									GameObject temp=Instantiate (textpas, hit.collider.gameObject.transform.position, Quaternion.identity) as GameObject;
+									GameObject temp=Instantiate (textpas, hit.collider.gameObject.transform.position, Quaternion.identity);
 									temp.GetComponent<textgoldexp>().txtExp.text=string.Empty+hit.collider.gameObject.GetComponent<SetExpGold> ().exp;
 									temp.GetComponent<textgoldexp>().textGold.text=string.Empty+hit.collider.gameObject.GetComponent<SetExpGold> ().gold;
 									PlayerPrefs.DeleteKey ("vectorChuong" + hit.collider.GetComponent<timeloadobj> ().id);
@@ -371,7 +370,7 @@ public class GameCenter : MonoBehaviour {
 									ExpUI.GetComponent<Exp> ().setExpIMG ();
 									ExpUI.GetComponent<Exp> ().gold2 = hit.collider.gameObject.GetComponent<SetExpGold> ().gold;
 									ExpUI.GetComponent<Exp> ().setGold ();
-									GameObject temp=Instantiate (textpas, hit.collider.gameObject.transform.position, Quaternion.identity) as GameObject;
+									GameObject temp=Instantiate (textpas, hit.collider.gameObject.transform.position, Quaternion.identity);
 									temp.GetComponent<textgoldexp>().txtExp.text=string.Empty+hit.collider.gameObject.GetComponent<SetExpGold> ().exp;
 									temp.GetComponent<textgoldexp>().textGold.text=string.Empty+hit.collider.gameObject.GetComponent<SetExpGold> ().gold;
 									PlayerPrefs.DeleteKey ("vectorChuong" + hit.collider.GetComponent<timeloadobj> ().id);
@@ -383,7 +382,7 @@ public class GameCenter : MonoBehaviour {
 									ExpUI.GetComponent<Exp> ().setExpIMG ();
 									ExpUI.GetComponent<Exp> ().gold2 = hit.collider.gameObject.GetComponent<SetExpGold> ().gold;
 									ExpUI.GetComponent<Exp> ().setGold ();
-									GameObject temp=Instantiate (textpas, hit.collider.gameObject.transform.position, Quaternion.identity) as GameObject;
+									GameObject temp=Instantiate (textpas, hit.collider.gameObject.transform.position, Quaternion.identity);
 									temp.GetComponent<textgoldexp>().txtExp.text=string.Empty+hit.collider.gameObject.GetComponent<SetExpGold> ().exp;
 									temp.GetComponent<textgoldexp>().textGold.text=string.Empty+hit.collider.gameObject.GetComponent<SetExpGold> ().gold;
 									PlayerPrefs.DeleteKey ("vectorChuong" + hit.collider.GetComponent<timeloadobj> ().id);
@@ -395,7 +394,7 @@ public class GameCenter : MonoBehaviour {
 									ExpUI.GetComponent<Exp> ().setExpIMG ();
 									ExpUI.GetComponent<Exp> ().gold2 = hit.collider.gameObject.GetComponent<SetExpGold> ().gold;
 									ExpUI.GetComponent<Exp> ().setGold ();
-									GameObject temp=Instantiate (textpas, hit.collider.gameObject.transform.position, Quaternion.identity) as GameObject;
+									GameObject temp=Instantiate (textpas, hit.collider.gameObject.transform.position, Quaternion.identity);
 									temp.GetComponent<textgoldexp>().txtExp.text=string.Empty+hit.collider.gameObject.GetComponent<SetExpGold> ().exp;
 									temp.GetComponent<textgoldexp>().textGold.text=string.Empty+hit.collider.gameObject.GetComponent<SetExpGold> ().gold;
 									PlayerPrefs.DeleteKey ("vectorChuong" + hit.collider.GetComponent<timeloadobj> ().id);
@@ -514,7 +513,7 @@ public class GameCenter : MonoBehaviour {
 						// The price is checked against gold only when the preview is created.
 						// Moving the preview later does not check it again.
 						if (hitTouch.collider != null && hitTouch.collider.tag == "dat" && hitLeft.collider != null && hitLeft.collider.tag == "dat" && hitRight.collider != null && hitRight.collider.tag == "dat" && hitDown.collider != null && hitDown.collider.tag == "dat" && hitUp.collider != null && hitUp.collider.tag == "dat" && hitUpLeft.collider != null && hitUpLeft.collider.tag == "dat" && hitUpRight.collider != null && hitUpRight.collider.tag == "dat" && hitDownRight.collider != null && hitDownRight.collider.tag == "dat" && hitDownLeft.collider != null && hitDownLeft.collider.tag == "dat" && demtouch == 0&&DialogShop.id!=2&&DialogShop.goldm<=goldE) {
-							obj = Instantiate (chuongbo[DialogShop.idi], hitTouch.collider.gameObject.transform.position, Quaternion.identity) as GameObject;
+							obj = Instantiate (chuongbo[DialogShop.idi], hitTouch.collider.gameObject.transform.position, Quaternion.identity);
 							demtouch++;
 							obj.GetComponent<SpriteRenderer> ().color = new Color32 (141, 141, 141, 255);
 						}
@@ -527,7 +526,7 @@ public class GameCenter : MonoBehaviour {
 						// below 5.
 						if (hitTouch.collider != null && demtouch == 0 && DialogShop.id == 2&&DialogShop.goldm<=goldE) {
 							if (hitTouch.collider.tag == "chuongga" && DialogShop.idi == 7&&hitTouch.collider.gameObject.GetComponent<setintChuong>().checkInt<5) {
-								obj = Instantiate (chuongbo[DialogShop.idi], pos, Quaternion.identity) as GameObject;
+								obj = Instantiate (chuongbo[DialogShop.idi], pos, Quaternion.identity);
 								Chuong.Add (obj);
 								vtChuong.Add (new Vector2 (obj.transform.position.x, obj.transform.position.y));
 								vector = obj.transform.position.x + ":" + obj.transform.position.y + ":" + DialogShop.idi + ":" + obj.tag;
@@ -549,7 +548,7 @@ public class GameCenter : MonoBehaviour {
 								PlayerPrefs.Save();
 							}
 							if (hitTouch.collider.tag=="chuongheo"&&DialogShop.idi == 8&&hitTouch.collider.gameObject.GetComponent<setintChuong>().checkInt<5) {
-								obj = Instantiate (chuongbo[DialogShop.idi], pos, Quaternion.identity) as GameObject;
+								obj = Instantiate (chuongbo[DialogShop.idi], pos, Quaternion.identity);
 								Chuong.Add (obj);
 								vtChuong.Add (new Vector2 (obj.transform.position.x, obj.transform.position.y));
 								vector = obj.transform.position.x + ":" + obj.transform.position.y + ":" + DialogShop.idi+ ":" +obj.tag;
@@ -566,7 +565,7 @@ public class GameCenter : MonoBehaviour {
 								PlayerPrefs.Save();
 							}
 							if (hitTouch.collider.tag=="chuongbo"&&DialogShop.idi == 9&&hitTouch.collider.gameObject.GetComponent<setintChuong>().checkInt<5) {
-								obj = Instantiate (chuongbo[DialogShop.idi], pos, Quaternion.identity) as GameObject;
+								obj = Instantiate (chuongbo[DialogShop.idi], pos, Quaternion.identity);
 								Chuong.Add (obj);
 								vtChuong.Add (new Vector2 (obj.transform.position.x, obj.transform.position.y));
 								vector = obj.transform.position.x + ":" + obj.transform.position.y + ":" + DialogShop.idi+ ":" +obj.tag;
@@ -583,7 +582,7 @@ public class GameCenter : MonoBehaviour {
 								PlayerPrefs.Save();
 							}
 							if (hitTouch.collider.tag=="chuongcuu"&&DialogShop.idi == 10&&hitTouch.collider.gameObject.GetComponent<setintChuong>().checkInt<5) {
-								obj = Instantiate (chuongbo[DialogShop.idi], pos, Quaternion.identity) as GameObject;
+								obj = Instantiate (chuongbo[DialogShop.idi], pos, Quaternion.identity);
 								Chuong.Add (obj);
 								vtChuong.Add (new Vector2 (obj.transform.position.x, obj.transform.position.y));
 								vector = obj.transform.position.x + ":" + obj.transform.position.y + ":" + DialogShop.idi + ":" +obj.tag;

@@ -14,7 +14,7 @@ public class caytrong : MonoBehaviour {
 	void OnDestroy(){
 		if(obj==null)
 			return;
-		obj.gameObject.GetComponent<Collider2D>().enabled=true;
+		obj.GetComponent<Collider2D>().enabled=true;
 		obj.tag="DatTrongCay1";
 		obj.GetComponent<datsettag>().check=false;
 	}

@@ -19,7 +19,7 @@ public class loadTrongCay : MonoBehaviour {
 		imgload.fillAmount+=0.025f;
 		if(imgload.fillAmount>=1&&!check){
 			check=true;
-			GameObject obj = Instantiate(hatmam[id],new Vector2(transform.position.x,transform.position.y+0.129f),Quaternion.identity) as GameObject;
+			GameObject obj = Instantiate(hatmam[id],new Vector2(transform.position.x,transform.position.y+0.129f),Quaternion.identity);
 			obj.name= "" + GameCenter.intiditeam ;
 			// Saved as "x:y:item" under vectorCaytrong plus the slot number; keyvtCaytrong holds
 			// the latest slot.
