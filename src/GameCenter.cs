@@ -67,14 +67,14 @@ public class GameCenter : MonoBehaviour {
 				continue;
 			}
 			vector = PlayerPrefs.GetString (chuongKey);
-			string[] lstCheck = vector.Split (':');
-			xc = float.Parse (lstCheck [0]);
-			yc = float.Parse (lstCheck [1]);
-			id = int.Parse (lstCheck [2]);
+			string[] parts = vector.Split (':');
+			xc = float.Parse (parts [0]);
+			yc = float.Parse (parts [1]);
+			id = int.Parse (parts [2]);
 			GameObject c = Instantiate (chuongbo[id], new Vector2 (xc, yc), Quaternion.identity);
 			vtChuong.Add (new Vector2 (xc, yc));
 			print ("a");
-			c.tag = lstCheck [3];
+			c.tag = parts [3];
 			print ("b");
 			c.name = string.Empty + (i+1);
 			 print ("c");
@@ -97,12 +97,12 @@ public class GameCenter : MonoBehaviour {
 				continue;
 			}
 			vector = PlayerPrefs.GetString (strkey);
-			string[] lstCheck = vector.Split (':');
-			xd = float.Parse (lstCheck [0]);
-			yd = float.Parse (lstCheck [1]);
+			string[] parts = vector.Split (':');
+			xd = float.Parse (parts [0]);
+			yd = float.Parse (parts [1]);
 			GameObject c = Instantiate (dattrong, new Vector2 (xd, yd), Quaternion.identity);
-			c.name = lstCheck [2];
-			c.tag = lstCheck [3];
+			c.name = parts [2];
+			c.tag = parts [3];
 			DatTrong.Add (c);
 			vtDat.Add (new Vector2 (xd, yd));
 		}
@@ -113,10 +113,10 @@ public class GameCenter : MonoBehaviour {
 			strkey = "vectorCaytrong" + (i + 1);
 			vector = PlayerPrefs.GetString (strkey);
 			if (PlayerPrefs.HasKey (strkey)) {
-				string[] lstCheck = vector.Split (':');
-				xct = float.Parse (lstCheck [0]);
-				yct = float.Parse (lstCheck [1]);
-				id = int.Parse (lstCheck [2]);
+				string[] parts = vector.Split (':');
+				xct = float.Parse (parts [0]);
+				yct = float.Parse (parts [1]);
+				id = int.Parse (parts [2]);
 				GameObject c = Instantiate (caytrong [id], new Vector2 (xct, yct), Quaternion.identity);
 				c.GetComponent<timeloadobj> ().id = i + 1;
 				c.name = string.Empty + (i + 1);

@@ -43,11 +43,11 @@ public class timeloadobj : MonoBehaviour {
 		key=PlayerPrefs.GetString("keytime"+id+""+id);
 		print("keytime"+id+""+id);
 		time2=Time.time;
-		string[] b = key.Split(':');
-		dayL = int.Parse(b [0]);
-		hourL = int.Parse(b [1]);
-		minuteL = int.Parse(b [2]);
-		secondL = int.Parse(b [3]);
+		string[] parts = key.Split(':');
+		dayL = int.Parse(parts [0]);
+		hourL = int.Parse(parts [1]);
+		minuteL = int.Parse(parts [2]);
+		secondL = int.Parse(parts [3]);
 		// Timestamps are based on the day of the month: 3:10:0:0 gives 3*86400+36000 = 295200
 		// seconds.
 		timesecondL=(dayL*86400)+(hourL*3600)+(minuteL*60)+secondL;
@@ -79,9 +79,9 @@ public class timeloadobj : MonoBehaviour {
 		timesecondL=(day*86400)+(hour*3600)+(minute*60)+second;
 		// Stored as day:hour:minute:second under keytime plus id twice; for example, id 7 gives
 		// keytime77.
-		string timearr = ""+day+":"+hour+":"+minute+":"+second;
-		string key = "keytime"+id+""+id;
-		PlayerPrefs.SetString(key, timearr);
+		string stamp = ""+day+":"+hour+":"+minute+":"+second;
+		string keyName = "keytime"+id+""+id;
+		PlayerPrefs.SetString(keyName, stamp);
 		PlayerPrefs.SetInt("keysecond",timesecondL);
 		PlayerPrefs.Save ();
 	}
