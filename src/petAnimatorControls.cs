@@ -6,15 +6,15 @@ public class petAnimatorControls : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		float i=Time.time;
+		float seconds=Time.time;
 		// Triggers fire every frame within a matching whole second; at t=60 all three fire.
-		if((int)i%10==0){
+		if((int)seconds%10==0){
 			child.GetComponent<Animator>().SetTrigger("an");
 		}
-		if((int)i%20==0){
+		if((int)seconds%20==0){
 			child.GetComponent<Animator>().SetTrigger("no");
 		}
-		if((int)i%30==0){
+		if((int)seconds%30==0){
 			child.GetComponent<Animator>().SetTrigger("doi");
 		}
 	}
