@@ -14,17 +14,12 @@ namespace UnityEngine
 		string objectName;
 		public virtual string name { get { return objectName; } set { objectName = value; } }
 
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-		{
-			return (T)Instantiate((Object)original, position, rotation);
-		}
-
 		/// <summary>
 		/// Copies the whole hierarchy; fields that point inside it point at the copy's counterparts.
 		/// </summary>
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
+			GameObject source = original as GameObject ?? (original as Component).gameObject;
 			var map = new Dictionary<Object, Object>();
 			Transform copy = Copy(source.transform, null, map);
 			copy.name = source.name + "(Clone)";
@@ -36,7 +31,7 @@ namespace UnityEngine
 					CopyFields(pair.Key, pair.Value, map);
 				}
 			}
-			return map[original];
+			return (T)map[original];
 		}
 
 		static Transform Copy(Transform source, Transform parent, Dictionary<Object, Object> map)
@@ -110,7 +105,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public bool activeSelf { get; private set; } = true;
 		public Transform transform { get { return (Transform)components[0]; } }
-		public GameObject gameObject { get { return this; } }
 
 		/// <summary>
 		/// The object is in the scene at once; a RectTransform among the types makes it a UI object.
